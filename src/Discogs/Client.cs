@@ -61,7 +61,7 @@ namespace RALNERIX.Discogs
 
             SearchResults results = req.GetResponse<SearchResponse>().Results;
 
-            return results.Results;
+            return results == null ? null : results.Results;
         }
     }
 }
