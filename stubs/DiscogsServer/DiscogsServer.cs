@@ -107,16 +107,16 @@ namespace RALNERIX.Discogs.Stubs
         private XmlDocument Reply(Uri uri)
         {
             NameValueCollection query = HttpUtility.ParseQueryString(uri.Query);
-            string[] path = uri.AbsolutePath.Split('/');
             XmlDocument reply = new XmlDocument();
             XmlElement resp = reply.CreateElement("resp");
-            resp.SetAttribute("stat", String.IsNullOrEmpty(query["api_key"]) ? "fail" : "ok");
+            resp.SetAttribute("stat", "ok");
             resp.SetAttribute("version", "1.0");
             resp.SetAttribute("requests", Interlocked.Increment(ref this.requests).ToString());
             reply.AppendChild(resp);
 
             if (String.IsNullOrEmpty(query["api_key"]))
             {
+                resp.SetAttribute("stat", "fail");
                 return reply;
             }
 
@@ -126,6 +126,7 @@ namespace RALNERIX.Discogs.Stubs
                 return reply;
             }
 
+            string[] path = uri.AbsolutePath.Split('/');
             foreach (XmlElement item in this.catalogue.DocumentElement.SelectNodes("*"))
             {
                 if (path.Length == 3 && item.Name == path[1] && item.GetAttribute("id") == path[2])
