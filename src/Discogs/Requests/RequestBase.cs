@@ -23,23 +23,22 @@ namespace RALNERIX.Discogs.Requests
         /// </summary>
         public virtual T GetResponse<T>() where T : ResponseBase, new()
         {
-            T t = default(T);
+            T response = default(T);
             // RawResponse throws if Execute has not run yet, so Execute must come first.
             if (!String.IsNullOrEmpty(RawResponse))
             {
                 using (StringReader reader = new StringReader(RawResponse))
                 {
-                    T o = new T();
-                    XmlSerializer serializer = new XmlSerializer(o.GetType());
+                    XmlSerializer serializer = new XmlSerializer(typeof(T));
 
                     try
                     {
-                        t = serializer.Deserialize(reader) as T;
+                        response = serializer.Deserialize(reader) as T;
                     }
                     catch (InvalidOperationException ex)
                     {
-                        // RaiseException always throws here, so t is never used unset after a
-                        // parse failure.
+                        // RaiseException always throws here, so response is never used unset after
+                        // a parse failure.
                         RaiseException(ex.Message, ex);
                     }
                 }
@@ -50,12 +49,12 @@ namespace RALNERIX.Discogs.Requests
             }
 
             // Status must be exactly "ok"; a missing attribute or any other value fails.
-            if (t.Status != "ok")
+            if (response.Status != "ok")
             {
                 this.RaiseException("Response is not OK");
             }
 
-            return t;
+            return response;
         }
 
         /// <summary>
